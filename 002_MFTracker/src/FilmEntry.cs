@@ -1,0 +1,51 @@
+namespace mfltracker
+{
+    using System;
+    using System.Windows.Forms;
+    using Microsoft.WindowsCE.Forms;
+
+    /// <summary>
+    /// Setup Film Type override of MaintenanceEntry
+    /// </summary>
+    public class FilmEntry : MaintenanceEntry
+    {
+	/// <summary>
+	/// Clean up any resources being used.
+	/// </summary>
+	protected override void Dispose( bool disposing )
+	{
+	    if( disposing )
+	    {
+		if (components != null) 
+		{
+		    components.Dispose();
+		}
+	    }
+	    base.Dispose( disposing );
+	}
+
+	#region Windows Form Designer generated code
+	/// <summary>
+	/// Required method for Designer support - do not modify
+	/// the contents of this method with the code editor.
+	/// </summary>
+	private void InitializeComponent()
+	{
+	    this.components = new System.ComponentModel.Container();
+	    this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+	    this.Text = "FilmEntry";
+	    this.AutoScroll = true;
+	}
+	#endregion
+    
+        private System.ComponentModel.IContainer components = null;
+        
+        public FilmEntry()
+        {
+	    InitializeComponent();
+	    this.EntryBoxLabel.Text = "Selected Film";
+	    this.EntryListLabel.Text = "Film Selection";
+	    Table = "filmtypes";
+        }
+    }
+}

@@ -1,0 +1,44 @@
+namespace mfltracker
+{
+    using System.Windows.Forms;
+
+    public class FilmInCameraEntry : MaintenanceEntry
+    {
+	/// <summary>
+	/// Clean up any resources being used.
+	/// </summary>
+	protected override void Dispose( bool disposing )
+	{
+	    if( disposing )
+	    {
+		if (components != null) 
+		{
+		    components.Dispose();
+		}
+	    }
+	    base.Dispose( disposing );
+	}
+
+	#region Windows Form Designer generated code
+	/// <summary>
+	/// Required method for Designer support - do not modify
+	/// the contents of this method with the code editor.
+	/// </summary>
+	private void InitializeComponent()
+	{
+	    this.components = new System.ComponentModel.Container();
+	    this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+	}
+	#endregion
+    
+        private System.ComponentModel.IContainer components = null;
+ 
+        public FilmInCameraEntry()
+        {
+	    InitializeComponent();
+	    this.EntryBoxLabel.Text = "Film In Camera";
+	    this.EntryListLabel.Text = "Film In Camera Selection";
+	    Table = "filmincamera";
+        }
+    }
+}
