@@ -184,6 +184,7 @@ namespace mfltracker
 	    this.toolBar.Buttons.Add(this.Delete);
 	    this.toolBar.Buttons.Add(this.Close);
 	    this.toolBar.Buttons.Add(this.screenCapture);
+	    this.toolBar.Dock = System.Windows.Forms.DockStyle.Bottom;
 	    this.toolBar.ImageList = this.imageList;
 	    this.toolBar.Name = "toolBar";
 	    this.toolBar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);

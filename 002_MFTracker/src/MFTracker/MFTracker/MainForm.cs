@@ -1114,6 +1114,7 @@ namespace mfltracker
             this.MainToolbar.Buttons.Add(this.SaveButton);
             this.MainToolbar.Buttons.Add(this.ExitButton);
             this.MainToolbar.Buttons.Add(this.screenCapture);
+            this.MainToolbar.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.MainToolbar.ImageList = this.imageList;
             this.MainToolbar.Name = "MainToolbar";
             this.MainToolbar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.MainToolbar_ButtonClick);
@@ -1246,6 +1247,7 @@ namespace mfltracker
                 _gps.Open();
             btStopLog.Enabled = false;
             tabControl.SelectedIndex = 1;
+            InitPages(tabControl, EventArgs.Empty);
 
 
         }
@@ -1504,16 +1506,17 @@ namespace mfltracker
         private void WriteGpxLogFile()
         {
             _gpx.GetGpx(gpxWriter);
+            gpxWriter.Close();
         }
 
         private string getCurrentLens()
         {
             string tmp = "DL_";
-            if (!String.IsNullOrEmpty(LensList.FocusedItem.Text))
+            if (LensList.FocusedItem != null && !String.IsNullOrEmpty(LensList.FocusedItem.Text))
             {
                 tmp += LensList.FocusedItem.Text;
             }
-            if (!String.IsNullOrEmpty(ApertureList.FocusedItem.Text))
+            if (ApertureList.FocusedItem != null && !String.IsNullOrEmpty(ApertureList.FocusedItem.Text))
             {
                 tmp += "|" + ApertureList.FocusedItem.Text;
             }
@@ -1522,15 +1525,15 @@ namespace mfltracker
         private string getCurrentLensFilm()
         {
             string tmp = "FL_";
-            if (!String.IsNullOrEmpty(FilmLensList.FocusedItem.Text))
+            if (FilmLensList.FocusedItem != null && !String.IsNullOrEmpty(FilmLensList.FocusedItem.Text))
             {
                 tmp += FilmLensList.FocusedItem.Text;
             }
-            if (!String.IsNullOrEmpty(FilmApertureList.FocusedItem.Text))
+            if (FilmApertureList.FocusedItem != null && !String.IsNullOrEmpty(FilmApertureList.FocusedItem.Text))
             {
                 tmp += "|" + FilmApertureList.FocusedItem.Text;
             }
-            if (!String.IsNullOrEmpty(FilmTimeList.FocusedItem.Text))
+            if (FilmTimeList.FocusedItem != null && !String.IsNullOrEmpty(FilmTimeList.FocusedItem.Text))
             {
                 tmp += "|" + FilmTimeList.FocusedItem.Text;
             }
@@ -1540,7 +1543,7 @@ namespace mfltracker
         private string getCurrentCamera()
         {
             string tmp = "DC_";
-            if (!String.IsNullOrEmpty(DigitalCameraList.FocusedItem.Text))
+            if (DigitalCameraList.FocusedItem != null && !String.IsNullOrEmpty(DigitalCameraList.FocusedItem.Text))
             {
                 tmp += DigitalCameraList.FocusedItem.Text;
             }
@@ -1550,19 +1553,19 @@ namespace mfltracker
         private string getCurrentCameraFilm()
         {
             string tmp = "FC_";
-            if (!String.IsNullOrEmpty(FilmCameraList.FocusedItem.Text))
+            if (FilmCameraList.FocusedItem != null && !String.IsNullOrEmpty(FilmCameraList.FocusedItem.Text))
             {
                 tmp += FilmCameraList.FocusedItem.Text;
             }
-            if (!String.IsNullOrEmpty(LightMeterList.FocusedItem.Text))
+            if (LightMeterList.FocusedItem != null && !String.IsNullOrEmpty(LightMeterList.FocusedItem.Text))
             {
                 tmp += LightMeterList.FocusedItem.Text;
             }
-            if (!String.IsNullOrEmpty(CustomList.FocusedItem.Text))
+            if (CustomList.FocusedItem != null && !String.IsNullOrEmpty(CustomList.FocusedItem.Text))
             {
                 tmp += CustomList.FocusedItem.Text;
             }
-            if (!String.IsNullOrEmpty(CustomFilmList.FocusedItem.Text))
+            if (CustomFilmList.FocusedItem != null && !String.IsNullOrEmpty(CustomFilmList.FocusedItem.Text))
             {
                 tmp += CustomFilmList.FocusedItem.Text;
             }
@@ -1791,6 +1794,7 @@ namespace mfltracker
                     if (validate_digital())
                     {
                         _mfl.AddMFInfoDigital(fillMFInfo(true));
+                        WriteMFLog();
                     }
                 }
             }

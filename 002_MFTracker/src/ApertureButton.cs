@@ -1,0 +1,12 @@
+namespace mfltracker
+{
+    using System.Windows.Forms;
+
+    class ApertureButton: ListViewItem
+    {
+        public ApertureButton(string title)
+	    : base(title)
+        {
+        }
+    }
+}
