@@ -16,9 +16,9 @@ namespace mfltracker.Tests
             get { return Paths.ApplicationFolder + Paths.LensDatabase; }
         }
 
-        public static MainForm NewMainForm(string gpsFile = null)
+        public static MainForm NewMainForm(string gpsFile = null, bool freshDatabase = true)
         {
-            if (File.Exists(Database)) File.Delete(Database);
+            if (freshDatabase && File.Exists(Database)) File.Delete(Database);
             if (Directory.Exists(Paths.LogFolder)) Directory.Delete(Paths.LogFolder, true);
             Environment.SetEnvironmentVariable("MFTRACKER_GPS", gpsFile);
             MainForm form = new MainForm();
@@ -87,6 +87,25 @@ namespace mfltracker.Tests
         {
             Timer t = (Timer)form.GetType().GetField(timer, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(t, new object[] { EventArgs.Empty });
+        }
+    
+        // answers OK to the message box that the next click opens
+        public static void ConfirmNextMessageBox()
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name.Contains("MessageBox"))
+                    {
+                        timer.Stop();
+                        open.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
         }
     }
 }
