@@ -46,7 +46,7 @@ namespace mfltracker
 	    // 
 	    this.OkButton.Location = new System.Drawing.Point(84, 220);
 	    this.OkButton.Name = "OkButton";
-	    this.OkButton.Size = new System.Drawing.Size(72, 20);
+	    this.OkButton.Size = new System.Drawing.Size(72, 24);
 	    this.OkButton.Text = "OK";
 	    this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
 	    // 

@@ -1,46 +1,13 @@
 namespace mfltracker
 {
-    using System.Windows.Forms;
-
     /// <summary>
     /// Setup Digital Body override of MaintenanceEntry
     /// </summary>
     public class DigitalCameraEntry : MaintenanceEntry
     {
-	/// <summary>
-	/// Clean up any resources being used.
-	/// </summary>
-	protected override void Dispose( bool disposing )
-	{
-	    if( disposing )
-	    {
-		if (components != null) 
-		{
-		    components.Dispose();
-		}
-	    }
-	    base.Dispose( disposing );
-	}
-
-	#region Windows Form Designer generated code
-	/// <summary>
-	/// Required method for Designer support - do not modify
-	/// the contents of this method with the code editor.
-	/// </summary>
-	private void InitializeComponent()
-	{
-	    this.components = new System.ComponentModel.Container();
-	    this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-	    this.Text = "DigitalCameraEntry";
-	    this.AutoScroll = true;
-	}
-	#endregion
-    
-        private System.ComponentModel.IContainer components = null;
-        
         public DigitalCameraEntry()
         {
-	    InitializeComponent();
+	    this.Text = "DigitalCameraEntry";
 	    this.EntryBoxLabel.Text = "Selected Digital Camera";
 	    this.EntryListLabel.Text = "Digital Camera Selection";
 	    Table = "digitalbodies";
