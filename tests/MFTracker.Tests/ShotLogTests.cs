@@ -71,6 +71,35 @@ namespace mfltracker.Tests
             }
         }
 
+        static void SaveAndConfirm(Form form, params string[] messages)
+        {
+            Assert.Equal(messages, Start.ClickConfirming(form, "Menu", "Save"));
+        }
+
+        [Fact]
+        public void SaveNamesTheFirstMissingChoiceAndWritesNothing()
+        {
+            using (MainForm form = Start.NewMainForm())
+            {
+                Start.Tab(form, 3);
+                Start.Choose(form, "FilmLensList", "Planar 50mm f1.4");
+                SaveAndConfirm(form, "Select an Aperture on Film Tab!");
+                Start.Choose(form, "FilmApertureList", "f8");
+                Start.Choose(form, "FilmTimeList", "125");
+                Start.Choose(form, "LightMeterList", "Sekonic L-308");
+                Start.Choose(form, "FilmList", "Ilford HP5 400");
+                SaveAndConfirm(form, "Select a Frame on Film Tab!");
+                Start.Find<NumericUpDown>(form, "FilmFrame").Value = 1;
+                SaveAndConfirm(form, "Select a Camery body on Film Tab!");
+
+                Start.Tab(form, 2);
+                Start.Choose(form, "DigitalCameraList", "Canon EOS 5D");
+                Start.Choose(form, "LensList", "Distagon 35mm f2");
+                SaveAndConfirm(form, "Select a Camery body on Film Tab!", "Select an Aperture on Digital Tab!");
+                Assert.Empty(Logs("mflog-*.xml"));
+            }
+        }
+
         [Fact]
         public void ToolbarSaveWritesADigitalRecord()
         {
@@ -158,8 +187,7 @@ namespace mfltracker.Tests
                 Start.Click(form, "Menu", "Save");
                 Start.Tab(form, 0);
                 Start.Find<Button>(form, "btStartLog").PerformClick();
-                Start.ConfirmNextMessageBox();
-                Start.Click(form, "Menu", "Exit");
+                Assert.Equal(new[] { "Are you sure?" }, Start.ClickConfirming(form, "Menu", "Exit"));
                 Assert.Single(XElement.Load(Logs("mflog-*.xml").Single()).Elements("digital"));
                 Assert.Equal("gpx", XElement.Load(Logs("mfltlog-*.gpx").Single()).Name.LocalName);
             }

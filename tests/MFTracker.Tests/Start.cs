@@ -3,6 +3,7 @@
 namespace mfltracker.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
@@ -89,23 +90,27 @@ namespace mfltracker.Tests
             typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(t, new object[] { EventArgs.Empty });
         }
     
-        // answers OK to the message box that the next click opens
-        public static void ConfirmNextMessageBox()
+        // clicks the menu path and answers OK to each message box that opens; returns their texts
+        public static List<string> ClickConfirming(Form form, params string[] path)
         {
+            List<string> messages = new List<string>();
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open.GetType().Name.Contains("MessageBox"))
+                    if (open.GetType().Name == "MessageBoxForm" && open.DialogResult != DialogResult.OK)
                     {
-                        timer.Stop();
+                        messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open));
                         open.DialogResult = DialogResult.OK;
                         return;
                     }
                 }
             };
             timer.Start();
+            Click(form, path);
+            timer.Dispose();
+            return messages;
         }
     }
 }
