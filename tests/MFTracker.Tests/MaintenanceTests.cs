@@ -53,6 +53,7 @@ namespace mfltracker.Tests
                 MaintenanceEntry editor = Open(form, "Lens");
                 ListView list = Start.Find<ListView>(editor, "ListView");
                 TextBox entry = Start.Find<TextBox>(editor, "EntryTextBox");
+                Assert.True(Start.Find<ToolBar>(editor, "toolBar").Top >= entry.Bottom);
 
                 entry.Text = "\r\n";                         // an empty entry adds nothing
                 entry.Text = "Biogon 21mm f2.8\r\n";
