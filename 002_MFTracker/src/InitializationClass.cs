@@ -20,7 +20,7 @@ namespace mfltracker
             splash.StatusLabel.Text = "Creating lens database...";
             Application.DoEvents();
             Directory.CreateDirectory(database.Substring(0, database.LastIndexOf('\\')));
-            File.Copy(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "mflenses.xml"), database);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "mflenses.xml"), database);
         }
     }
 }

@@ -1,6 +1,5 @@
 namespace mfltracker
 {
-    using System.Drawing;
     using System.Windows.Forms;
 
     /// <summary>
