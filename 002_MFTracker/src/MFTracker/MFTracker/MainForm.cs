@@ -468,7 +468,7 @@ namespace mfltracker
             // 
             this.btStopLog.Location = new System.Drawing.Point(119, 220);
             this.btStopLog.Name = "btStopLog";
-            this.btStopLog.Size = new System.Drawing.Size(72, 20);
+            this.btStopLog.Size = new System.Drawing.Size(72, 22);
             this.btStopLog.TabIndex = 8;
             this.btStopLog.Text = "Stop";
             this.btStopLog.Click += new System.EventHandler(this.StopLog);
@@ -477,7 +477,7 @@ namespace mfltracker
             // 
             this.btStartLog.Location = new System.Drawing.Point(43, 220);
             this.btStartLog.Name = "btStartLog";
-            this.btStartLog.Size = new System.Drawing.Size(72, 20);
+            this.btStartLog.Size = new System.Drawing.Size(72, 22);
             this.btStartLog.TabIndex = 7;
             this.btStartLog.Text = "Start";
             this.btStartLog.Click += new System.EventHandler(this.StartLog);
