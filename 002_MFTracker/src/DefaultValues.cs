@@ -35,10 +35,12 @@ namespace mfltracker
         }
         public string ErrorLogFile {
             get {
-                if (!string.IsNullOrEmpty(_ApplicationFolder)) {
-                    _ErrorLogFile = _ApplicationFolder + "errorlog.txt";
-                } else {
-                    _ErrorLogFile = "errorlog.txt"; 
+                if (string.IsNullOrEmpty(_ErrorLogFile)) {
+                    if (!string.IsNullOrEmpty(_ApplicationFolder)) {
+                        _ErrorLogFile = _ApplicationFolder + "errorlog.txt";
+                    } else {
+                        _ErrorLogFile = "errorlog.txt"; 
+                    }
                 }
                 return _ErrorLogFile;
             }

@@ -49,7 +49,7 @@ namespace mfltracker
         #endregion
 
         private bool isListFilled = false;
-        private int _currentListViewItem = 0;
+        private int _currentListViewItem = -1;
         
         /// <summary>
         /// Track if the user typed something into the entrybox that
@@ -310,8 +310,9 @@ namespace mfltracker
         
         private void DeleteEntry()
         {
-            if (_currentListViewItem >= ListView.Items.Count) return;
+            if (_currentListViewItem < 0 || _currentListViewItem >= ListView.Items.Count) return;
             ListView.Items.Remove(ListView.Items[_currentListViewItem]);
+            _currentListViewItem = -1;
             ListView.Refresh();
         }
         
@@ -325,7 +326,7 @@ namespace mfltracker
             }
             if (_modeInsert)
             {
-                ListView.Items.Add(new LensButton(EntryTextBox.Text));
+                _currentListViewItem = ListView.Items.Add(new LensButton(EntryTextBox.Text)).Index;
                 _valueChanged = false;
                 _modeInsert = false;
             }                        
@@ -406,13 +407,22 @@ namespace mfltracker
                     // Add / New
                     NewEntry();
                 }
-                if (e.Button.ImageIndex == -2) {
+                if (e.Button == this.screenCapture) {
                     ScreenCapture screenCapture = new ScreenCapture();
                     screenCapture.capture();                   
                 }
             }
         }
         
+	protected override void Dispose( bool disposing )
+	{
+	    if( disposing && components != null )
+	    {
+		components.Dispose();
+	    }
+	    base.Dispose( disposing );
+	}
+
         private void Entry_Closed(object sender, System.EventArgs e)
         {
 	    ParentMainForm.FillFromSetup();

@@ -25,7 +25,10 @@ namespace mfltracker
                 {
                     g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
                 }
-                bitmap.Save(dv.DocumentFolder + "screen-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".png", ImageFormat.Png);
+                using (FileStream file = File.Create(dv.DocumentFolder + "screen-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".png"))
+                {
+                    bitmap.Save(file, ImageFormat.Png);
+                }
             }
         }
     }

@@ -1,7 +1,9 @@
 namespace mfltracker.Tests
 {
+    using System;
     using System.Data;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
 
@@ -75,6 +77,31 @@ namespace mfltracker.Tests
                 Assert.False(editor.Visible);
                 Assert.Equal(new[] { "Biogon 21mm f2.8", "Distagon 35mm f2", "Planar 50mm f1.7" },
                              Titles(Start.Find<ListView>(form, "LensListSetup")));
+            }
+        }
+
+        [Fact]
+        public void DeleteAndEditReachOnlyTheChosenOrInsertedEntry()
+        {
+            using (MainForm form = Start.NewMainForm())
+            {
+                MaintenanceEntry editor = Open(form, "Lens");
+                ListView list = Start.Find<ListView>(editor, "ListView");
+                TextBox entry = Start.Find<TextBox>(editor, "EntryTextBox");
+                MethodInfo lostFocus = typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                Start.Click(editor, "Menu", "Delete");          // nothing chosen: nothing deleted
+                Start.Choose(editor, "ListView", "Planar 50mm f1.4");
+                Start.Click(editor, "Menu", "Delete");
+                Start.Click(editor, "Menu", "Delete");          // the next entry stays
+                Assert.Equal(new[] { "Distagon 35mm f2", "Sonnar 135mm f2.8" }, Titles(list));
+
+                entry.Text = "Biogon";
+                lostFocus.Invoke(entry, new object[] { EventArgs.Empty });
+                entry.Text = "Biogon 21mm f2.8";
+                lostFocus.Invoke(entry, new object[] { EventArgs.Empty });
+                Assert.Equal(new[] { "Distagon 35mm f2", "Sonnar 135mm f2.8", "Biogon 21mm f2.8" }, Titles(list));
+                editor.Close();
             }
         }
 

@@ -164,17 +164,25 @@ namespace mfltracker.Tests
         }
 
         [Fact]
-        public void LogByTimeWritesADigitalRecordEachTick()
+        public void LogByTimeWritesEachDigitalChangeOnceAndKeepsThePendingFilmChange()
         {
             using (MainForm form = Start.NewMainForm())
             {
                 Start.Find<CheckBox>(form, "LogByFrame").Checked = false;
+                ChooseFilm(form, 5);
                 ChooseDigital(form);
                 Start.Tab(form, 0);
                 Start.Find<Button>(form, "btStartLog").PerformClick();
                 Start.Tick(form, "GpsLogTimer");
                 Start.Tick(form, "GpsLogTimer");
-                Assert.Equal(2, ShotLog().Elements("digital").Count());
+                Assert.Single(ShotLog().Elements("digital"));
+                Start.Find<NumericUpDown>(form, "DigitalFrame").Value = 3;
+                Start.Tick(form, "GpsLogTimer");
+                Assert.Equal("3", (string)ShotLog().Elements("digital").Last().Element("frame"));
+
+                Start.Find<CheckBox>(form, "LogByFrame").Checked = true;
+                Start.Click(form, "Menu", "Save");
+                Assert.Equal(new[] { "digital", "digital", "film" }, ShotLog().Elements().Select(e => e.Name.LocalName));
             }
         }
     

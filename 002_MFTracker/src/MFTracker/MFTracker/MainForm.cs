@@ -1547,6 +1547,10 @@ namespace mfltracker
             {
                 tmp += DigitalCameraList.FocusedItem.Text;
             }
+            if (CustomList.FocusedItem != null && !String.IsNullOrEmpty(CustomList.FocusedItem.Text))
+            {
+                tmp += CustomList.FocusedItem.Text;
+            }
             if (tmp == "DC_") tmp = ""; 
             return tmp;
         }
@@ -1560,10 +1564,6 @@ namespace mfltracker
             if (LightMeterList.FocusedItem != null && !String.IsNullOrEmpty(LightMeterList.FocusedItem.Text))
             {
                 tmp += LightMeterList.FocusedItem.Text;
-            }
-            if (CustomList.FocusedItem != null && !String.IsNullOrEmpty(CustomList.FocusedItem.Text))
-            {
-                tmp += CustomList.FocusedItem.Text;
             }
             if (CustomFilmList.FocusedItem != null && !String.IsNullOrEmpty(CustomFilmList.FocusedItem.Text))
             {
@@ -1691,7 +1691,7 @@ namespace mfltracker
                 mfInfo.Frame = _selectedDigitalFrame;
                 mfInfo.ExpComp = _selectedDigitalExpComp.ToString();
                 mfInfo.Custom = _selectedDigitalCustom;
-                _filmInfoChanged = false;
+                _digitalInfoChanged = false;
             }
             else
             {
@@ -1705,7 +1705,7 @@ namespace mfltracker
                 mfInfo.Film = _selectedFilm;
                 mfInfo.ExpComp = _selectedExpComp.ToString();
                 mfInfo.Custom = _selectedFilmCustom;
-                _digitalInfoChanged = false;
+                _filmInfoChanged = false;
             }
             mfInfo.CaptureDate = System.DateTime.Now;
             mfInfo.Note = this.Note;
@@ -1811,7 +1811,7 @@ namespace mfltracker
             {
                 double latitud = tmp.RawLatitude;
                 double longtitude = tmp.RawLongitude;
-                if (latitud != lastLatitude && 
+                if (latitud != lastLatitude || 
                     longtitude != lastLongitude)
                 {
                     // add to GPS base
@@ -1987,7 +1987,7 @@ namespace mfltracker
                 Exit();
             }
 
-            if (e.Button.ImageIndex == -2)
+            if (e.Button == screenCapture)
             {
                 ScreenCapture sc = new ScreenCapture();
                 sc.capture();
