@@ -8,8 +8,6 @@ namespace mfltracker
     using System.Collections.Generic;
     using Microsoft.WindowsCE.Forms;
 
-    #region setup.cs
-
     public class MaintenanceEntry: Form
     {
         #region members
@@ -237,8 +235,6 @@ namespace mfltracker
 
 	}
 
-    #region entry.cs
-
         private void FillList(MFList sourceDB)
         {
             if (isListFilled) return;
@@ -296,11 +292,9 @@ namespace mfltracker
         {
             FillEntryTextBox();
         }
-        #endregion
         
         
         
-        #region entry_methods.cs
         private void NewEntry()
         {
             _modeInsert = true;
@@ -331,8 +325,6 @@ namespace mfltracker
                 _modeInsert = false;
             }                        
         }
-
-        #endregion
 
         
         /// <summary>
@@ -428,9 +420,7 @@ namespace mfltracker
 	    ParentMainForm.FillFromSetup();
         }
     }
-    #endregion
 
-    #region lenses.cs
     public class LensEntry : MaintenanceEntry
     {
 	/// <summary>
@@ -473,9 +463,7 @@ namespace mfltracker
         }
 
     }
-    #endregion
 
-    #region mflist.cs
     class MFList: System.Collections.Generic.List<ListEntry> {
         public void Add(string title, bool marked) {
             base.Add(new ListEntry(title, marked));
@@ -491,9 +479,7 @@ namespace mfltracker
         }
         public ListEntry() {}
     }
-    #endregion
 
-    #region xml_processor.cs
     class XmlProcessor {
 
         private string XmlDataFile = null;
@@ -613,5 +599,4 @@ namespace mfltracker
             return list;
         } 
     }
-    #endregion
 }
