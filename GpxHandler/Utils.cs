@@ -150,31 +150,30 @@ namespace GpxHandler
                                            c.Altitude.ToString(
                                                new CultureInfo("en-US")));
             gpxXml.WriteElementString("desc",
-                                           c.Description.ToString(
-                                               new CultureInfo("en-US")));
+                                           c.Description);
             gpxXml.WriteElementString("time",
                                            ConvertToUtcTimeString(c.CoordinateTime));
         }
         public static string ConvertToUtcTimeString(DateTime t)
         {
             TimeSpan utcOffset = TimeZone.CurrentTimeZone.GetUtcOffset(t);
-            string utcOason = "";
+            string utcOffsetText = "";
             if (utcOffset.Hours == 0)
             {
-                utcOason = "Z";
+                utcOffsetText = "Z";
             }
             else
             {
                 if (utcOffset.ToString().StartsWith("-"))
                 {
-                    utcOason = utcOffset.ToString().Substring(0, 6);
+                    utcOffsetText = utcOffset.ToString().Substring(0, 6);
                 }
                 else
                 {
-                    utcOason = "+" + utcOffset.ToString().Substring(0, 5);
+                    utcOffsetText = "+" + utcOffset.ToString().Substring(0, 5);
                 }
             }
-            return t.ToString("s") + utcOason;
+            return t.ToString("s") + utcOffsetText;
         }
     }
 }
