@@ -254,7 +254,7 @@ namespace mfltracker
         {
             MFList list = new MFList();
             for (int i = 0; i < this.ListView.Items.Count; i++)
-	        list.Add (ListView.Items[i].Text.ToString(), ListView.Items[i].Checked);
+	        list.Add (ListView.Items[i].Text, ListView.Items[i].Checked);
             
             xmlProc.SaveList(list, Table);
             _valueChanged = false;
